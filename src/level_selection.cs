@@ -1,0 +1,186 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+using UnityEngine.Advertisements;
+
+public class level_selection : MonoBehaviour
+{
+
+	#region initialize
+
+	public GameObject loading;
+	public GameObject level_sel;
+	public GameObject vechile_sel;
+
+	public static int levelselected;
+
+	public GameObject[] button;
+	public static int ringcount;
+
+	private int hlA1, hlA2, hlA3, hlA4, hlA5, hlA6;
+	#endregion
+
+	// Use this for initialization
+	void Start ()
+	{
+		// Only the first 9 buttons are handled here, so the button array needs at least 9 entries.
+		// Level 1 is never locked.
+		for (int i = 0; i < 9; i++) {
+			button [i].GetComponent<Button> ().interactable = true;
+		}
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+
+
+		// Buttons from index "HighestLevel" to 8 are locked. Example: with HighestLevel 3, buttons
+		// 0–2 stay usable, and button i opens level i+1 and needs level i cleared.
+		for (int i = hlA1; i < 9; i++) {
+			button [i].GetComponent<Button> ().interactable = false;
+		}
+		setBtn ();
+		admob.Admob.Instance ().initAdmob (mainUI.banner, mainUI.inter);
+		admob.Admob.Instance ().loadInterstitial ();
+	}
+
+
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+
+	public void setBtn ()
+	{
+	}
+
+	public void level1 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 1);
+		levelselected = 1;
+		common ();
+	}
+
+	/// <summary>
+	/// Each levelN saves "SelectLevel" and levelselected before checking the unlock. A locked level
+	/// still leaves these values set, but it does not go on to vehicle selection.
+	/// </summary>
+	public void level2 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 2);
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		levelselected = 2;
+		if (hlA1 >= 1) {
+			common ();
+		}
+	}
+
+	public void level3 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 3);
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		levelselected = 3;
+		if (hlA1 >= 2) {
+
+			common ();
+		}
+	}
+
+	public void level4 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 4);
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		levelselected = 4;
+		if (hlA1 >= 3) {
+
+			common ();
+		} 
+	}
+
+	public void level5 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 5);
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		levelselected = 5;
+		if (hlA1 >= 4) {
+
+			common ();
+		}
+	}
+	public void level6 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 6);
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		levelselected = 6;
+		if (hlA1 >= 5) {
+
+			common ();
+		}
+	}
+	public void level7 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 7);
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		levelselected = 7;
+		if (hlA1 >= 6) {
+
+			common ();
+		}
+	}
+	public void level8 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 8);
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		levelselected = 8;
+		if (hlA1 >= 7) {
+
+			common ();
+		} 
+	}
+	public void level9 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 9);
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		levelselected = 9;
+		if (hlA1 >= 8) {
+
+			common ();
+		} 
+	}
+	public void level10 ()
+	{
+		PlayerPrefs.SetInt ("SelectLevel", 10);
+		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		levelselected = 10;
+		if (hlA1 >= 9) {
+			common ();
+
+		} 
+	}
+
+
+	void common ()
+	{
+		if (PlayerPrefs.GetInt ("Sound") == 1) {
+			GameObject.Find ("click").GetComponent<AudioSource> ().Play ();
+		}
+		level_sel.SetActive (false);
+		vechile_sel.GetComponent<Canvas> ().enabled = true;
+		if (Advertisement.IsReady ()) {
+			Advertisement.Show ("video");
+		} else if (admob.Admob.Instance ().isInterstitialReady ()) {
+			admob.Admob.Instance ().showInterstitial ();
+		}
+	}
+
+	void loadNext ()
+	{
+		int i = PlayerPrefs.GetInt ("SelectLevel");
+		Application.LoadLevel (2);
+	}
+
+	IEnumerator Loadnext ()
+	{
+		yield return new WaitForSeconds (4f);
+		loadNext ();
+	}
+
+}
