@@ -96,7 +96,7 @@ public class TimerScript : MonoBehaviour {
 
         string minutes = ((int)startTime / 60).ToString();
         // The time is shown as minutes:seconds, so 125.4 seconds displays as "2:05".
-        string seconds = (startTime % 60).ToString("00");
+        string seconds = ((int)startTime % 60).ToString("00");
 
         timeText.text = minutes + ":" + seconds;
         // Time left is saved every frame, truncated to whole seconds.
@@ -137,6 +137,9 @@ public class TimerScript : MonoBehaviour {
 	public void watch_video(){
 
 		GameObject.FindWithTag("vehicle").GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
+		ShowOptions options = new ShowOptions();
+		options.resultCallback = AdCallbackhandler;
+		Advertisement.Show(zone, options);
 	}
 	/// <summary>
 	/// When a video finishes, 10 seconds are granted and play resumes; a skip or failure leads to

@@ -171,6 +171,14 @@ public class level_selection : MonoBehaviour
 		}
 	}
 
+	// this function is used in the vehicle buttons' "onClick"
+	public void select_vehicle (int n)
+	{
+		PlayerPrefs.SetInt ("VehicleSelection", n);
+		loading.SetActive (true);
+		StartCoroutine (Loadnext ());
+	}
+
 	void loadNext ()
 	{
 		int i = PlayerPrefs.GetInt ("SelectLevel");
