@@ -66,13 +66,17 @@ public static class Program
 		}
 	}
 
-	/// <summary>Presses the button wired to handler, on the first active script that has it.</summary>
+	/// <summary>
+	/// Presses the button wired to handler, on the first active script that has it. Where buttons
+	/// are wired to it, one must show (its object active, its Canvas on) and not be locked.
+	/// </summary>
 	static void Click (string handler, int? n)
 	{
-		var active = Engine.scene.Where (g => g.activeSelf).SelectMany (g => g.components).ToList ();
-		var script = active.OfType<MonoBehaviour> ().FirstOrDefault (s => s.GetType ().GetMethod (handler) != null);
-		if (active.OfType<Button> ().Any (b => b.onClick == handler && !b.interactable)) {
-			Engine.Print (handler + " is locked");
+		var buttons = Engine.scene.SelectMany (g => g.components.OfType<Button> ()).Where (b => b.onClick == handler).ToList ();
+		var shown = buttons.Where (b => b.gameObject.activeSelf && b.GetComponent<Canvas> ()?.enabled != false).ToList ();
+		var script = Engine.scene.Where (g => g.activeSelf).SelectMany (g => g.components.OfType<MonoBehaviour> ()).FirstOrDefault (s => s.GetType ().GetMethod (handler) != null);
+		if (buttons.Count > 0 && !shown.Any (b => b.interactable)) {
+			Engine.Print (handler + (shown.Count > 0 ? " is locked" : " does not show now"));
 		} else if (script == null) {
 			Engine.Print ("no button for " + handler + " here");
 		} else {

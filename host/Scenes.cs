@@ -37,6 +37,11 @@ public static class Scenes
 		return new GameObject (name, new Animator (), new passanger_pickDrop (), path, new SkinnedMeshRenderer { enabled = !hidden }) { tag = tag };
 	}
 
+	static GameObject Panel (string name, params string[] handlers)
+	{
+		return new GameObject (name, handlers.Select (h => new Button { onClick = h }).ToArray ());
+	}
+
 	static GameObject[] Levels (string name)
 	{
 		return Enumerable.Range (1, 10).Select (i => new GameObject (name + i)).ToArray ();
@@ -44,22 +49,22 @@ public static class Scenes
 
 	static void Menu ()
 	{
-		var levelSelection = new GameObject ("LevelSelection");
+		var levelSelection = Panel ("LevelSelection", "level1", "backFromLevlSel");
 		var loading = new GameObject ("loading");
 		new GameObject ("mainUI", new mainUI {
-			mainMenu = new GameObject ("MainMenu"),
+			mainMenu = Panel ("MainMenu", "Play", "rate_us", "more_games", "share", "quit"),
 			levelSelection = levelSelection,
 			loading = loading,
-			quitPannel = new GameObject ("QuitPanel"),
-			soundOn = new GameObject ("SoundOn"),
-			soundOff = new GameObject ("SoundOff")
+			quitPannel = Panel ("QuitPanel", "yes", "no"),
+			soundOn = Panel ("SoundOn", "sound_on"),
+			soundOff = Panel ("SoundOff", "sound_on")
 		});
 		new GameObject ("bg_music", new AudioSource ());
 		new GameObject ("click", new AudioSource ());
 		new GameObject ("GameObject", new level_selection {
 			loading = loading,
 			level_sel = levelSelection,
-			vechile_sel = new GameObject ("VehicleSelection", new Canvas { enabled = false }),
+			vechile_sel = new GameObject ("VehicleSelection", new Canvas { enabled = false }, new Button { onClick = "select_vehicle" }, new Button { onClick = "backFromVehicleSel" }),
 			button = Enumerable.Range (2, 9).Select (i => new GameObject ("level" + i, new Button { onClick = "level" + i })).ToArray ()
 		});
 		new GameObject ("AdManager", new AdManager { rewarded = Off (new GameObject ("rewarded")) });
@@ -69,10 +74,10 @@ public static class Scenes
 	static void Gameplay ()
 	{
 		var map = new GameObject ("map");
-		var levelFail = Off (new GameObject ("LevelFail"));
+		var levelFail = Off (Panel ("LevelFail", "Restart", "Main_Menu"));
 		var run = new animation_pick_drop_lvl2 {
 			kgfmap = map,
-			level_comp = Off (new GameObject ("LevelComplete", new LevelCompleteAds ())),
+			level_comp = Off (new GameObject ("LevelComplete", new LevelCompleteAds (), new Button { onClick = "Next" })),
 			timertext = new GameObject ("LevelComplete_coins", new Text ()).GetComponent<Text> (),
 			drop_bus_stop = Stop ("droppassangercube", "DropPassanger"),
 			l2drop_bus_stop = Stop ("droppassangercube", "DropPassanger"),
@@ -116,13 +121,13 @@ public static class Scenes
 			timeText = new GameObject ("time", new Text ()).GetComponent<Text> (),
 			levelFail = levelFail,
 			map = map,
-			watchvideo = new GameObject ("watchvideo"),
+			watchvideo = Panel ("watchvideo", "skip", "watch_video"),
 			video_fail = Off (new GameObject ("video_fail"))
 		});
 		new GameObject ("CanvasControl", new CanvasControl {
-			PausePanel = Off (new GameObject ("PausePanel")),
+			PausePanel = Off (Panel ("PausePanel", "Resume", "Restart", "Main_Menu")),
 			map = map,
-			btn = new[] { new GameObject ("control_btn0"), Off (new GameObject ("control_btn1")), Off (new GameObject ("control_btn2")) }
+			btn = new[] { Panel ("control_btn0", "changeControl"), Off (Panel ("control_btn1", "changeControl")), Off (Panel ("control_btn2", "changeControl")) }
 		});
 		var instructions = new InstructionPanel {
 			instruction_text = new GameObject ("instruction_text", new Text ()).GetComponent<Text> (),
@@ -130,7 +135,7 @@ public static class Scenes
 			map = map,
 			carcanvas = new GameObject ("carcanvas")
 		};
-		run.instructionpanel = instructions.inst_panel = new GameObject ("InstructionPanel", new Canvas { enabled = false }, instructions);
+		run.instructionpanel = instructions.inst_panel = new GameObject ("InstructionPanel", new Canvas { enabled = false }, instructions, new Button { onClick = "okbtn" });
 	}
 
 	static void Set (animation_pick_drop_lvl2 run, string field, GameObject value)
