@@ -44,7 +44,11 @@ public static class Program
 			}
 			break;
 		case "enter":
-			Engine.Enter (car, GameObject.Find (arg).GetComponent<Collider> ());
+			var trigger = GameObject.Find (arg)?.GetComponent<Collider> ();
+			if (car == null || trigger == null) {
+				throw new ArgumentException ("no car, or no active stop " + arg);
+			}
+			Engine.Enter (car, trigger);
 			break;
 		case "leave":
 			Engine.Leave (car);
