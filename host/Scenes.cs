@@ -49,7 +49,7 @@ public static class Scenes
 
 	static void Menu ()
 	{
-		var levelSelection = Panel ("LevelSelection", "level1", "backFromLevlSel");
+		var levelSelection = Panel ("LevelSelection", "level10", "backFromLevlSel");
 		var loading = new GameObject ("loading");
 		new GameObject ("mainUI", new mainUI {
 			mainMenu = Panel ("MainMenu", "Play", "rate_us", "more_games", "share", "quit"),
@@ -65,7 +65,7 @@ public static class Scenes
 			loading = loading,
 			level_sel = levelSelection,
 			vechile_sel = new GameObject ("VehicleSelection", new Canvas { enabled = false }, new Button { onClick = "select_vehicle" }, new Button { onClick = "backFromVehicleSel" }),
-			button = Enumerable.Range (2, 9).Select (i => new GameObject ("level" + i, new Button { onClick = "level" + i })).ToArray ()
+			button = Enumerable.Range (1, 9).Select (i => new GameObject ("level" + i, new Button { onClick = "level" + i })).ToArray ()
 		});
 		new GameObject ("AdManager", new AdManager { rewarded = Off (new GameObject ("rewarded")) });
 		new GameObject ("Coin_text", new Text ());

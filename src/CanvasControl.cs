@@ -82,7 +82,7 @@ public class CanvasControl : MonoBehaviour
 
         if (steering)
         {
-            GameObject.FindWithTag("vehicle").GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
+            GameObject.FindWithTag("vehicle").GetComponent<RCCCarControllerV2>().steeringWheelControl = true;
         }
 
         if (!steering)

@@ -121,6 +121,7 @@ public class TimerScript : MonoBehaviour {
 		levelFail.SetActive(true);
 
 		Time.timeScale = 1;
+		enabled = false;
 		if (Advertisement.IsReady())
 		{
 			Advertisement.Show("video");

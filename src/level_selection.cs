@@ -31,9 +31,9 @@ public class level_selection : MonoBehaviour
 		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
 
 
-		// Buttons from index "HighestLevel" to 8 are locked. Example: with HighestLevel 3, buttons
-		// 0–2 stay usable, and button i opens level i+1 and needs level i cleared.
-		for (int i = hlA1; i < 9; i++) {
+		// Buttons from index "HighestLevel" + 1 to 8 are locked. Example: with HighestLevel 3, buttons
+		// 0–3 stay usable, and button i opens level i+1 and needs level i cleared.
+		for (int i = hlA1 + 1; i < 9; i++) {
 			button [i].GetComponent<Button> ().interactable = false;
 		}
 		setBtn ();

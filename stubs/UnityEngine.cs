@@ -79,7 +79,7 @@ namespace UnityEngine
 				foreach (var (body, trigger) in inside.ToList ())
 					if (trigger.gameObject.activeSelf && trigger.enabled)
 						Send (body, "OnTriggerStay", trigger);
-			foreach (var s in Scripts ().Where (s => s.started))
+			foreach (var s in Scripts ().Where (s => s.started && s.enabled))
 				Call (s, "Update");
 			now += Time.deltaTime;
 			foreach (var i in invokes.Where (i => i.due <= now + 1e-4).OrderBy (i => i.due).ToList ()) {

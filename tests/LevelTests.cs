@@ -178,6 +178,10 @@ public class LevelTests
 		Assert.False (Active ("PausePanel"));
 		Assert.Equal (1, Time.timeScale);
 		Assert.True (Active ("map"));
+		Assert.False (car.steeringWheelControl);
+		Get<CanvasControl> ("CanvasControl").steering = true;
+		Do ("click Pause", "click Resume");
+		Assert.True (car.steeringWheelControl);
 
 		Do ("click Pause", "click Restart", "wait 0.04");
 		Assert.Equal (2, Application.loadedLevel);

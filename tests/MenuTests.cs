@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -43,14 +44,18 @@ public class MenuTests
 		Launch ();
 		Do ("wait 8", "click Play");
 		var levels = Get<level_selection> ("GameObject");
-		Assert.All (levels.button, b => Assert.False (b.GetComponent<Button> ().interactable));
+		Assert.True (Get<Button> ("level1").interactable);
+		Assert.All (levels.button.Skip (1), b => Assert.False (b.GetComponent<Button> ().interactable));
 		levels.level2 ();
 		Assert.Equal (2, PlayerPrefs.GetInt ("SelectLevel"));
 		Assert.False (Get<Canvas> ("VehicleSelection").enabled);
 
 		Launch ();
 		PlayerPrefs.SetInt ("HighestLevel", 3);
-		Do ("wait 8", "click Play", "click level5");
+		Do ("wait 8", "click Play");
+		Assert.True (Get<Button> ("level4").interactable);
+		Assert.False (Get<Button> ("level5").interactable);
+		Get<level_selection> ("GameObject").level5 ();
 		Assert.False (Get<Canvas> ("VehicleSelection").enabled);
 		Do ("click level4");
 		Assert.True (Get<Canvas> ("VehicleSelection").enabled);
