@@ -17,7 +17,7 @@ public class level_selection : MonoBehaviour
 	public GameObject[] button;
 	public static int ringcount;
 
-	private int hlA1, hlA2, hlA3, hlA4, hlA5, hlA6;
+	private int highestLevel;
 	#endregion
 
 	// Use this for initialization
@@ -28,12 +28,12 @@ public class level_selection : MonoBehaviour
 		for (int i = 0; i < 9; i++) {
 			button [i].GetComponent<Button> ().interactable = true;
 		}
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 
 
 		// Buttons from index "HighestLevel" + 1 to 8 are locked. Example: with HighestLevel 3, buttons
 		// 0–3 stay usable, and button i opens level i+1 and needs level i cleared.
-		for (int i = hlA1 + 1; i < 9; i++) {
+		for (int i = highestLevel + 1; i < 9; i++) {
 			button [i].GetComponent<Button> ().interactable = false;
 		}
 		setBtn ();
@@ -66,9 +66,9 @@ public class level_selection : MonoBehaviour
 	public void level2 ()
 	{
 		PlayerPrefs.SetInt ("SelectLevel", 2);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		levelselected = 2;
-		if (hlA1 >= 1) {
+		if (highestLevel >= 1) {
 			common ();
 		}
 	}
@@ -76,9 +76,9 @@ public class level_selection : MonoBehaviour
 	public void level3 ()
 	{
 		PlayerPrefs.SetInt ("SelectLevel", 3);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		levelselected = 3;
-		if (hlA1 >= 2) {
+		if (highestLevel >= 2) {
 
 			common ();
 		}
@@ -87,9 +87,9 @@ public class level_selection : MonoBehaviour
 	public void level4 ()
 	{
 		PlayerPrefs.SetInt ("SelectLevel", 4);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		levelselected = 4;
-		if (hlA1 >= 3) {
+		if (highestLevel >= 3) {
 
 			common ();
 		} 
@@ -98,9 +98,9 @@ public class level_selection : MonoBehaviour
 	public void level5 ()
 	{
 		PlayerPrefs.SetInt ("SelectLevel", 5);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		levelselected = 5;
-		if (hlA1 >= 4) {
+		if (highestLevel >= 4) {
 
 			common ();
 		}
@@ -108,9 +108,9 @@ public class level_selection : MonoBehaviour
 	public void level6 ()
 	{
 		PlayerPrefs.SetInt ("SelectLevel", 6);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		levelselected = 6;
-		if (hlA1 >= 5) {
+		if (highestLevel >= 5) {
 
 			common ();
 		}
@@ -118,9 +118,9 @@ public class level_selection : MonoBehaviour
 	public void level7 ()
 	{
 		PlayerPrefs.SetInt ("SelectLevel", 7);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		levelselected = 7;
-		if (hlA1 >= 6) {
+		if (highestLevel >= 6) {
 
 			common ();
 		}
@@ -128,9 +128,9 @@ public class level_selection : MonoBehaviour
 	public void level8 ()
 	{
 		PlayerPrefs.SetInt ("SelectLevel", 8);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		levelselected = 8;
-		if (hlA1 >= 7) {
+		if (highestLevel >= 7) {
 
 			common ();
 		} 
@@ -138,9 +138,9 @@ public class level_selection : MonoBehaviour
 	public void level9 ()
 	{
 		PlayerPrefs.SetInt ("SelectLevel", 9);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		levelselected = 9;
-		if (hlA1 >= 8) {
+		if (highestLevel >= 8) {
 
 			common ();
 		} 
@@ -148,9 +148,9 @@ public class level_selection : MonoBehaviour
 	public void level10 ()
 	{
 		PlayerPrefs.SetInt ("SelectLevel", 10);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		levelselected = 10;
-		if (hlA1 >= 9) {
+		if (highestLevel >= 9) {
 			common ();
 
 		} 
@@ -181,7 +181,6 @@ public class level_selection : MonoBehaviour
 
 	void loadNext ()
 	{
-		int i = PlayerPrefs.GetInt ("SelectLevel");
 		Application.LoadLevel (2);
 	}
 
