@@ -8,21 +8,19 @@ public class Gameply_Menu : MonoBehaviour {
     public Material[] veh_mat;
     Material[] mats;
 
-    Material[] mats2;
-
   
     public GameObject vehicle;
     public GameObject vechile2;
 
     void Start () {
 
-        int vval = PlayerPrefs.GetInt("VehicleSelection");
+        int selectedVehicle = PlayerPrefs.GetInt("VehicleSelection");
 
 
         mats = vechile2.GetComponent<Renderer>().materials;
         // Material slot 2 is replaced, so the renderer needs at least three materials and veh_mat
         // must cover every stored VehicleSelection index.
-        mats[2] = veh_mat[vval];
+        mats[2] = veh_mat[selectedVehicle];
         vechile2.GetComponent<Renderer>().materials = mats;
 
         print("Haramda :"+ level_selection.levelselected);

@@ -56,7 +56,7 @@ public class mainUI : MonoBehaviour
 		Admob.Instance ().loadInterstitial ();
 
 		// Keeps the screen awake while playing.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		soundVal = 0;
 		soundOn.SetActive (true);
 		soundOff.SetActive (false);
