@@ -33,12 +33,12 @@ public class AdManager : MonoBehaviour
         {
             case ShowResult.Finished:
 
-                int totalcoins2 = PlayerPrefs.GetInt("TotalCoins");
-                totalcoins2 = totalcoins2 + 500;
+                int totalcoins = PlayerPrefs.GetInt("TotalCoins");
+                totalcoins = totalcoins + 500;
                 // Needs an active object named "Coin_text" in the scene; Find returns null
                 // otherwise and this line throws before the coins are saved.
-                GameObject.Find("Coin_text").GetComponent<Text>().text = totalcoins2.ToString();
-                PlayerPrefs.SetInt("TotalCoins", totalcoins2);
+                GameObject.Find("Coin_text").GetComponent<Text>().text = totalcoins.ToString();
+                PlayerPrefs.SetInt("TotalCoins", totalcoins);
                 break;
             // Skipped and Failed are handled the same way, and neither pays coins.
             case ShowResult.Skipped:

@@ -12,7 +12,7 @@ public class CanvasControl : MonoBehaviour
     public GameObject map;
 
     public GameObject[] btn;
-    private int val = 0;
+    private int steeringMode = 0;
     public bool steering = false;
     void Start()
     {
@@ -105,13 +105,13 @@ public class CanvasControl : MonoBehaviour
         Application.LoadLevel(1);
     }
     /// <summary>
-    /// The steering mode cycles by val: 0 selects the wheel, 1 selects the accelerometer, and 2
-    /// turns both off; the matching button in btn is shown.
+    /// steeringMode cycles: 0 selects the wheel, 1 selects the accelerometer, and 2 turns both
+    /// off; the matching button in btn is shown.
     /// </summary>
     public void changeControl()
     {
 
-        if (val == 0)
+        if (steeringMode == 0)
         {
             btn[0].SetActive(false);
             btn[1].SetActive(true);
@@ -121,7 +121,7 @@ public class CanvasControl : MonoBehaviour
 
         }
 
-        else if (val == 1)
+        else if (steeringMode == 1)
         {
             btn[0].SetActive(false);
             btn[1].SetActive(false);
@@ -138,12 +138,12 @@ public class CanvasControl : MonoBehaviour
             GameObject.FindWithTag("vehicle").GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
             GameObject.FindWithTag("vehicle").GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = false;
         }
-        val++;
+        steeringMode++;
 
-        // val wraps back to 0 after the third press, so btn needs at least three entries.
-        if (val == 3)
+        // steeringMode wraps back to 0 after the third press, so btn needs at least three entries.
+        if (steeringMode == 3)
         {
-            val = 0;
+            steeringMode = 0;
         }
     }
 }

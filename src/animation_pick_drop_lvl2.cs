@@ -375,11 +375,11 @@ public class animation_pick_drop_lvl2 : MonoBehaviour
 		GameObject.FindGameObjectWithTag ("vehicle").GetComponent<RCCCarControllerV2> ().steeringWheelControl = false;
 		kgfmap.SetActive (false);
 
-		int currCoin = PlayerPrefs.GetInt ("TimeLeft");
+		int timeLeft = PlayerPrefs.GetInt ("TimeLeft");
 		int totalcoin = PlayerPrefs.GetInt ("TotalCoins");
 		// Each unit of "TimeLeft" is worth 10 coins. Example: 12 left gives 120 coins, which are
 		// added to the saved total.
-		remainingtime = currCoin * 10;
+		remainingtime = timeLeft * 10;
 		totalcoin = totalcoin + remainingtime;
 		PlayerPrefs.SetInt ("TotalCoins", totalcoin);
 		print (totalcoin);
@@ -400,12 +400,12 @@ public class animation_pick_drop_lvl2 : MonoBehaviour
 	/// </summary>
 	void unlock ()
 	{
-		int SelecLvl = PlayerPrefs.GetInt ("SelectLevel");
-		int HighLvl = PlayerPrefs.GetInt ("HighestLevel");
-		print ("sl" + SelecLvl);
-		print ("hl" + HighLvl);
-		if (SelecLvl >= (HighLvl + 1)) {
-			PlayerPrefs.SetInt ("HighestLevel", SelecLvl);
+		int selectedLevel = PlayerPrefs.GetInt ("SelectLevel");
+		int highestLevel = PlayerPrefs.GetInt ("HighestLevel");
+		print ("sl" + selectedLevel);
+		print ("hl" + highestLevel);
+		if (selectedLevel >= (highestLevel + 1)) {
+			PlayerPrefs.SetInt ("HighestLevel", selectedLevel);
 		}
 	}
 }
