@@ -7,9 +7,9 @@ using UnityEngine.UI;
 /// </summary>
 public class InstructionPanel : MonoBehaviour {
   public Text instruction_text;
-    string str = "Alex";
-    int str_l=0;
-    string str2;
+    string instruction = "Alex";
+    int shownLength=0;
+    string shownText;
     public GameObject ok_btn;
     public GameObject inst_panel;
     public GameObject map;
@@ -21,9 +21,9 @@ public class InstructionPanel : MonoBehaviour {
 
         ok_btn.SetActive(false);
         stop_cam = true;
-        str_l = 0;
+        shownLength = 0;
         // The text is chosen from the "SelectLevel" pref, while the other scripts use
-        // level_selection.levelselected; any value outside 1 to 10 keeps the default str.
+        // level_selection.levelselected; any value outside 1 to 10 keeps the default instruction.
         int level_number = PlayerPrefs.GetInt("SelectLevel");
 
         if (level_number == 1)
@@ -31,56 +31,56 @@ public class InstructionPanel : MonoBehaviour {
 
             // Levels 1 to 3 share the one-passenger text, 4 to 6 the two-passenger text, and 7 to
             // 10 the three-passenger text.
-            str = "Follow the map and pick one passanger from one point and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick one passanger from one point and drop them to red point.Be carefull!! Level will fail if you collide with cars";
 
         }
 
         if (level_number == 2)
         {
-            str = "Follow the map and pick one passanger from one point and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick one passanger from one point and drop them to red point.Be carefull!! Level will fail if you collide with cars";
 
         }
 
         if (level_number == 3)
         {
-            str = "Follow the map and pick one passanger from one point and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick one passanger from one point and drop them to red point.Be carefull!! Level will fail if you collide with cars";
 
         }
 
         if (level_number == 4)
         {
 
-            str = "Follow the map and pick two passangers from two different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick two passangers from two different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
         }
         if (level_number == 5)
         {
 
-            str = "Follow the map and pick two passangers from two different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick two passangers from two different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
         }
         else if (level_number == 6)
         {
 
-            str = "Follow the map and pick two passangers from two different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick two passangers from two different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
         }
         if (level_number == 7)
         {
 
-            str = "Follow the map and pick three passangers from three different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick three passangers from three different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
         }
         if (level_number == 8)
         {
 
-            str = "Follow the map and pick three passangers from three different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick three passangers from three different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
         }
         if (level_number == 9)
         {
 
-            str = "Follow the map and pick three passangers from three different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick three passangers from three different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
         }
         if (level_number == 10)
         {
 
-            str = "Follow the map and pick three passangers from three different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
+            instruction = "Follow the map and pick three passangers from three different points and drop them to red point.Be carefull!! Level will fail if you collide with cars";
         }
 
 
@@ -106,10 +106,10 @@ public class InstructionPanel : MonoBehaviour {
    /// takes about 7 seconds.
    /// </summary>
    void showString() {
-        if (str_l < str.Length)
+        if (shownLength < instruction.Length)
         {
-            str_l++;
-            str2 = str.Substring(0, str_l);
+            shownLength++;
+            shownText = instruction.Substring(0, shownLength);
             Invoke("showString",0.05f);
         }
         else
@@ -118,7 +118,7 @@ public class InstructionPanel : MonoBehaviour {
         }
         // This writes through the object named "instruction_text" rather than the instruction_text
         // field.
-        GameObject.Find("instruction_text").GetComponent<Text>().text=str2;
+        GameObject.Find("instruction_text").GetComponent<Text>().text=shownText;
     }
     public void okbtn() {
 
